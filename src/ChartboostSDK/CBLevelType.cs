@@ -1,0 +1,16 @@
+using UnityEngine;
+
+namespace ChartboostSDK
+{
+    public enum CBLevelType
+    {
+        /// <summary>
+        /// Starts at 1, so the following members are 2 to 5.
+        /// </summary>
+        HIGHEST_LEVEL_REACHED = 1,        
+        CURRENT_AREA,       
+		CHARACTER_LEVEL,
+		OTHER_SEQUENTIAL,
+		OTHER_NONSEQUENTIAL
+    }
+}
