@@ -36,9 +36,8 @@ public class LevelSelectionManager : MonoBehaviour
     public void Load_Episode_Clicked(string Episode_Name)
     {
         _Loading.SetActive(true);
-        // Starts at 1 and stops before childCount, so the last child's number is never matched;
-        // with "1" and "10" both contained, the later, larger match wins.
-        for(int i = 1; i < _Episode_Container.transform.childCount;i++)
+        // With "1" and "10" both contained, the later, larger match wins.
+        for(int i = 1; i <= _Episode_Container.transform.childCount;i++)
         {
             if (Episode_Name.Contains(i.ToString()))
             {
