@@ -80,6 +80,15 @@ public abstract class SceneTest
         waypoint.parent = path;
     }
 
+    // What each network has shown once a fresh game-over scene holding T has run two frames.
+    protected static (int, int, int) ShownAfterGameOver<T>() where T : Component, new()
+    {
+        GameObject.DestroyAll();
+        Make("Adverts").AddComponent<T>();
+        Frames(2);
+        return (Advertisement.shown, InterstitialAd.shown, Chartboost.shown);
+    }
+
     protected static void Near(Vector3 expected, Vector3 actual)
     {
         Assert.Equal(expected.x, actual.x, 3);
@@ -276,9 +285,7 @@ public class JobTests : SceneTest
     [Fact]
     public void Game_over_advert()
     {
-        Make("Adverts").AddComponent<AdsOnGameDOneOver>();
-        Frames(3);
-        Assert.Equal((1, 0, 0), (Advertisement.shown, InterstitialAd.shown, Chartboost.shown));
+        Assert.Equal((1, 0, 0), ShownAfterGameOver<AdsOnGameDOneOver>());
     }
 
     [Fact]
