@@ -342,7 +342,7 @@ namespace UnityEngine
         public static AsyncOperation LoadLevelAsync(string name) => SceneManager.LoadSceneAsync(name);
     }
 
-    // Set by the host.
+    // width and height are set by the host.
     public static class Screen
     {
         public static int width, height, sleepTimeout;
