@@ -14,9 +14,7 @@ Make("Splash").AddComponent<SplashManager>();
 Frames(1);
 NextScene();
 
-SoundController sound = Make("Sound").AddComponent<SoundController>();
-Make("Sound on", sound.transform).SetActive(false);
-Make("Sound off", sound.transform).SetActive(false);
+SoundController sound = SoundSwitch();
 Frames(1);
 sound.OffButton();
 Console.WriteLine($"sound off: volume {AudioListener.volume}, vol = {PlayerPrefs.GetInt("vol")}");
@@ -25,12 +23,7 @@ Console.WriteLine($"sound on: volume {AudioListener.volume}, vol = {PlayerPrefs.
 SceneManager.LoadScene("Garage"); // the menu's play button
 NextScene();
 
-MySelectionScript garage = Make("Garage").AddComponent<MySelectionScript>();
-garage.Container = Make("Vehicles");
-foreach (string vehicle in new[] { "Taxi", "Bus", "Van" })
-    Make(vehicle, garage.Container.transform).SetActive(vehicle == "Taxi");
-garage.AutoPrice = Make("Price").AddComponent<Text>();
-garage._Next = Make("Next").AddComponent<Button>();
+MySelectionScript garage = Garage();
 // The shop's saved records: what the bus costs and that it was bought.
 PlayerPrefs.SetInt("CostBus", 1500);
 PlayerPrefs.SetInt("Bus1", 1);
@@ -43,12 +36,7 @@ garage.Next();
 Console.WriteLine($"Auto = {PlayerPrefs.GetInt("Auto")}");
 NextScene();
 
-LevelSelectionManager episodes = Make("Episodes").AddComponent<LevelSelectionManager>();
-episodes._Loading = Make("Loading");
-episodes._Loading.SetActive(false);
-episodes._Episode_Container = Make("Episode buttons");
-for (int i = 1; i <= 3; i++)
-    Make("Episode" + i, episodes._Episode_Container.transform).AddComponent<Button>();
+LevelSelectionManager episodes = Episodes(3);
 Frames(1);
 Console.WriteLine($"UnlockedEpisodes = {PlayerPrefs.GetInt("UnlockedEpisodes")}, Episode1 interactable {episodes._Episode_Container.transform.GetChild(0).GetComponent<Button>().interactable}");
 episodes.Load_Episode_Clicked("Episode1");
@@ -79,6 +67,38 @@ public static class Host
         GameObject made = new GameObject(name) { tag = tag };
         made.transform.parent = parent;
         return made;
+    }
+
+    // The menu's sound switch: child 0 shows sound on, child 1 sound off.
+    public static SoundController SoundSwitch()
+    {
+        SoundController sound = Make("Sound").AddComponent<SoundController>();
+        Make("Sound on", sound.transform).SetActive(false);
+        Make("Sound off", sound.transform).SetActive(false);
+        return sound;
+    }
+
+    // The garage's three vehicles, the taxi shown, with the price label and the Next button.
+    public static MySelectionScript Garage()
+    {
+        MySelectionScript garage = Make("Garage").AddComponent<MySelectionScript>();
+        garage.Container = Make("Vehicles");
+        foreach (string vehicle in new[] { "Taxi", "Bus", "Van" })
+            Make(vehicle, garage.Container.transform).SetActive(vehicle == "Taxi");
+        garage.AutoPrice = Make("Price").AddComponent<Text>();
+        garage._Next = Make("Next").AddComponent<Button>();
+        return garage;
+    }
+
+    public static LevelSelectionManager Episodes(int count)
+    {
+        LevelSelectionManager episodes = Make("Episodes").AddComponent<LevelSelectionManager>();
+        episodes._Loading = Make("Loading");
+        episodes._Loading.SetActive(false);
+        episodes._Episode_Container = Make("Episode buttons");
+        for (int i = 1; i <= count; i++)
+            Make("Episode" + i, episodes._Episode_Container.transform).AddComponent<Button>();
+        return episodes;
     }
 
     public static void Frames(int count, float deltaTime = 0.5f)

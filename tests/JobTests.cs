@@ -32,26 +32,7 @@ public abstract class SceneTest
         return holder.AddComponent<T>();
     }
 
-    protected static SoundController SoundSwitch()
-    {
-        SoundController sound = Make("Sound").AddComponent<SoundController>();
-        Make("On", sound.transform).SetActive(false);
-        Make("Off", sound.transform).SetActive(false);
-        return sound;
-    }
-
     protected static bool[] Shown(GameObject parent) => parent.transform.Cast<Transform>().Select(t => t.gameObject.activeSelf).ToArray();
-
-    protected static MySelectionScript Garage()
-    {
-        MySelectionScript garage = Make("Garage").AddComponent<MySelectionScript>();
-        garage.Container = Make("Vehicles");
-        foreach (string vehicle in new[] { "Taxi", "Bus", "Van" })
-            Make(vehicle, garage.Container.transform).SetActive(vehicle == "Taxi");
-        garage.AutoPrice = Make("Price").AddComponent<Text>();
-        garage._Next = Make("Next").AddComponent<Button>();
-        return garage;
-    }
 
     // A traffic car at the origin facing +z, with three "P" waypoints.
     protected static Traffic TrafficCar()
@@ -144,12 +125,7 @@ public class JobTests : SceneTest
     [Fact]
     public void Episode_choice()
     {
-        LevelSelectionManager episodes = Make("Episodes").AddComponent<LevelSelectionManager>();
-        episodes._Loading = Make("Loading");
-        episodes._Loading.SetActive(false);
-        episodes._Episode_Container = Make("Episode buttons");
-        for (int i = 1; i <= 5; i++)
-            Make("Episode" + i, episodes._Episode_Container.transform).AddComponent<Button>();
+        LevelSelectionManager episodes = Episodes(5);
         Frames(1);
         Assert.Equal(new[] { true, false, false, false, false },
             episodes._Episode_Container.transform.Cast<Transform>().Select(t => t.GetComponent<Button>().interactable));
