@@ -16,6 +16,7 @@ public class TimeScript : MonoBehaviour
     public float time = 100f;
     public Text TimeString;
     bool Check = false;
+    bool Loading = false;
     void Start()
     {
 
@@ -29,9 +30,10 @@ public class TimeScript : MonoBehaviour
             TimeString.text = string.Empty + Mathf.Round(time);
             time = time - Time.deltaTime;
         }
-        // Not an else: the frame that drops time to zero or below also calls Back.
-        if (time <= 0f)
+        // Not an else: the frame that drops time to zero or below also calls Back, once.
+        if (time <= 0f && !Loading)
         {
+            Loading = true;
             Back();
         }
     }

@@ -147,6 +147,9 @@ public class JobTests : SceneTest
         Assert.Equal(("1", null), (clock.TimeString.text, SceneManager.requested));
         Frames(1, 0.75f);
         Assert.Equal("GameOver", SceneManager.requested);
+        SceneManager.requested = null;
+        Frames(1);
+        Assert.Null(SceneManager.requested);
     }
 
     [Fact]
