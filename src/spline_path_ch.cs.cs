@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.Advertisements;
 using ChartboostSDK;
-using UnityEngine;
 using GoogleMobileAds.Api;
 
 
