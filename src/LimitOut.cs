@@ -6,7 +6,7 @@ public class LimitOut : MonoBehaviour {
     {
         // Only the car's underside collider counts, so other parts brushing the boundary do not
         // end the run.
-        if (col.GetComponent<Collider>().tag == "Underside")
+        if (col.tag == "Underside")
         {
             PlayerPrefs.SetString("GameOver", "Crashed");
             Application.LoadLevelAsync("GameOver");

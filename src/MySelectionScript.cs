@@ -68,10 +68,10 @@ public class MySelectionScript : MonoBehaviour {
     public void Buy_Or_NotBough()
     {
         // Price key is "Cost" plus the child's name; an unset key shows 0.
-        AutoPrice.text = PlayerPrefs.GetInt("Cost" + Container.transform.GetChild(index).name.ToString()).ToString();
+        AutoPrice.text = PlayerPrefs.GetInt("Cost" + Container.transform.GetChild(index).name).ToString();
         // Ownership key is the child name followed by its index, e.g. "Car2" for child "Car" at 2.
         // Only a stored 1 enables Next; nothing here disables it.
-        if (PlayerPrefs.GetInt(Container.transform.GetChild(index).name.ToString() + index.ToString()) == 1)
+        if (PlayerPrefs.GetInt(Container.transform.GetChild(index).name + index.ToString()) == 1)
         {
             _Next.interactable = true;
         }

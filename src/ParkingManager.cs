@@ -38,17 +38,17 @@ public class ParkingManager : MonoBehaviour
         {
             // Walks the passenger group forward at one unit per second while the parking sequence
             // runs.
-            transform.parent.GetChild(2).transform.Translate(Vector3.forward * Time.deltaTime);
+            transform.parent.GetChild(2).Translate(Vector3.forward * Time.deltaTime);
         }
         if (drope_check)
         {
-            transform.parent.GetChild(2).transform.Translate(Vector3.forward * Time.deltaTime);
+            transform.parent.GetChild(2).Translate(Vector3.forward * Time.deltaTime);
         }
        
     }
     void OnTriggerEnter(Collider col)
     {
-        if (col.GetComponent<Collider>().tag == "Underside")
+        if (col.tag == "Underside")
         {
             vcol = col.gameObject;
             // Disabling this trigger makes each spot fire once even if the car re-enters.
@@ -66,15 +66,15 @@ public class ParkingManager : MonoBehaviour
             Hud.transform.GetChild(17).gameObject.SetActive(true);
             // Snaps the vehicle root to the bay marker's pose; the car's own child indices must
             // match this layout.
-            col.transform.parent.parent.transform.position = transform.parent.GetChild(5).transform.position;
-            col.transform.parent.parent.transform.rotation = transform.parent.GetChild(5).transform.rotation;
+            col.transform.parent.parent.position = transform.parent.GetChild(5).position;
+            col.transform.parent.parent.rotation = transform.parent.GetChild(5).rotation;
             rig_Body = col.transform.parent.parent.gameObject.GetComponent<Rigidbody>();
             transform.parent.GetChild(0).gameObject.SetActive(true);
             
-            Control.gameObject.SetActive(false);
-            Hud.transform.GetComponent<Rotation>().enabled = false;
-            Map.gameObject.SetActive(false);
-            Traffic.gameObject.SetActive(false);
+            Control.SetActive(false);
+            Hud.GetComponent<Rotation>().enabled = false;
+            Map.SetActive(false);
+            Traffic.SetActive(false);
             // Always resumes control after 4 seconds, at a drop-off too, though Complete leaves
             // the scene at the same moment.
             StartCoroutine("Auto_Resume");
@@ -111,7 +111,7 @@ public class ParkingManager : MonoBehaviour
     IEnumerator Auto_Resume()
     {
         yield return new WaitForSeconds(4);
-        Control.gameObject.SetActive(true);
+        Control.SetActive(true);
         // Adds 500 to the saved total on each stop.
         PlayerPrefs.SetInt("TotalEarning", PlayerPrefs.GetInt("TotalEarning") + 500);
         PlayerPrefs.SetInt("Earning", 500);
@@ -125,10 +125,10 @@ public class ParkingManager : MonoBehaviour
         transform.parent.GetChild(0).gameObject.SetActive(false);
         transform.parent.GetChild(1).gameObject.SetActive(false);
         // Hands the next stop over to GameManager once the car is released.
-        FindObjectOfType<GameManager>().GetComponent<GameManager>().Set_Drop_Stop();
-        Hud.transform.GetComponent<Rotation>().enabled = true;
-        Map.gameObject.SetActive(true);
-        Traffic.gameObject.SetActive(true);
+        FindObjectOfType<GameManager>().Set_Drop_Stop();
+        Hud.GetComponent<Rotation>().enabled = true;
+        Map.SetActive(true);
+        Traffic.SetActive(true);
         // Only pickup walking stops here; drop-off walking continues until the scene changes.
         pickup_check = false;
         StopCoroutine("Auto_Resume");

@@ -9,7 +9,7 @@ public class WPSManager : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 	
-		Target = WPSObj.transform.GetChild(i).transform;
+		Target = WPSObj.transform.GetChild(i);
 	}
 	
 	// Update is called once per frame
@@ -34,7 +34,7 @@ public class WPSManager : MonoBehaviour {
                 i = 0;
 
             }
-            Target = WPSObj.transform.GetChild(i).transform;
+            Target = WPSObj.transform.GetChild(i);
         }
     }
 

@@ -16,7 +16,7 @@ public class polemove : MonoBehaviour {
 
 	void OnTriggerEnter(Collider col){
 
-		if(col.GetComponent<Collider>().tag == "Underside") {
+		if(col.tag == "Underside") {
 		
 		// Blends into the PoleUp clip when an Underside-tagged collider enters.
 		pole.GetComponent<Animation>().CrossFade("PoleUp");
