@@ -27,7 +27,7 @@ public class TimeScript : MonoBehaviour
         if (time > 0f)
         {
             // The label shows the rounded value, so 99.6 seconds reads as 100.
-            TimeString.text = string.Empty + Mathf.Round(time);
+            TimeString.text = Mathf.Round(time).ToString();
             time = time - Time.deltaTime;
         }
         // Not an else: the frame that drops time to zero or below also calls Back, once.
