@@ -54,7 +54,6 @@ public class ParkingManager : MonoBehaviour
             // Disabling this trigger makes each spot fire once even if the car re-enters.
             GetComponent<BoxCollider>().enabled = false;
             PlayerPrefs.SetFloat("race", 0);
-            PlayerPrefs.SetFloat("race", 0);
             // Kinematic freezes the car so it can be snapped into the bay without physics fighting
             // it.
             col.transform.parent.parent.gameObject.GetComponent<Rigidbody>().isKinematic = true;
